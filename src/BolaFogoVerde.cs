@@ -1,0 +1,5 @@
+/// <summary>
+/// The green kind of fireball.
+/// </summary>
+public class BolaFogoVerde : bolaFogo {
+}

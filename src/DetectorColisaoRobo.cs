@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A robot kind that the saw takes as rider.
+/// </summary>
+public class DetectorColisaoRobo : MonoBehaviour {
+}

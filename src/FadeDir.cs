@@ -1,0 +1,4 @@
+public enum FadeDir {
+	In,
+	Out
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class chamarControles : MonoBehaviour {
+	public menuControles m;
+	void OnMouseDown(){
+		m.apresenta();
+	}
+}
