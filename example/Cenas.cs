@@ -163,7 +163,7 @@ namespace Exemplo
 
 			GameObject person = Imagem("Person", null, 0, 13);
 			Com<SpriteRobo>(person);
-			Corpo(person, 50, 1);
+			Corpo(person, 30, 1);
 			Colisor(person, false);
 			Com<Animation>(person);
 			Com<AudioSource>(person);

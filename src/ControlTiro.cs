@@ -16,7 +16,8 @@ public class ControlTiro : MonoBehaviour {
 				novo.transform.parent = tiro.transform.parent;
 				tiro.GetComponent<Missel>().disparar();
 				if(tiro.name == "atirado"){
-					novo.name = "Tiro";
+					// Enabled so that its Start loads it as "Tiro" on the next frame.
+					novo.GetComponent<Missel>().enabled = true;
 					mostrarPontos.qtdTiros++;
 				}else{
 					Destroy(novo);

@@ -19,6 +19,7 @@ public class MenuCheckpoints : MonoBehaviour {
 			}
 		}else{
 			Application.LoadLevel(Application.loadedLevel);
+			Time.timeScale = 1;
 		}
 		
 	}

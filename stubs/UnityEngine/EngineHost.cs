@@ -43,7 +43,7 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour mb in Scripts())
 			{
-				if (!mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
+				if (!mb.started && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy)
 				{
 					mb.started = true;
 					Call(mb, "Start");
@@ -89,8 +89,8 @@ namespace UnityEngine
 				if (o is GameObject g) DestroyTree(g, true);
 				else if (o is Component c && !c.destroyed)
 				{
+					c.dono.components.Remove(c);
 					c.destroyed = true;
-					c.gameObject.components.Remove(c);
 				}
 			}
 			if (pendingLevel.HasValue)

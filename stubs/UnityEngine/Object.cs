@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		internal void Attach(Component c)
 		{
-			c.gameObject = this;
+			c.dono = this;
 			components.Add(c);
 		}
 
@@ -199,7 +199,16 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		public GameObject gameObject { get; internal set; }
+		internal GameObject dono;
+		// A destroyed component throws when used, as in the engine.
+		public GameObject gameObject
+		{
+			get
+			{
+				if (destroyed) throw new InvalidOperationException("The object of type " + GetType().Name + " has been destroyed but you are still trying to access it.");
+				return dono;
+			}
+		}
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
