@@ -24,6 +24,9 @@ public class MenuPrincipalTestes
 		string saida = j.Rodar("press action1:Shoot\nwait 0.05\npress action2:fly\nwait 2");
 		Assert.Contains("has been destroyed but you are still trying to access it. (MenuPrincipal.Update)", saida);
 		Assert.Equal(Pos("PosBts") + new Vector3(3.4f, 0, 0), Pos("Seletor"));
+		j.Rodar("press action1:Shoot\nwait 0.1");
+		Assert.Equal(2, AbrirFase.fase);
+		Assert.NotNull(G("FaseInfo"));
 		j.Rodar("press pause\nwait 0.4");
 		Assert.Equal(Pos("Grupo1"), Pos("Seletor"));
 

@@ -73,7 +73,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> estados = new Dictionary<string, AnimationState>();
-		public string playing { get; private set; }
 
 		// A state is made on first use.
 		public AnimationState this[string name]
@@ -85,8 +84,9 @@ namespace UnityEngine
 			}
 		}
 
-		public void Play() { playing = "default"; }
-		public void Play(string animation) { playing = animation; }
+		// Nothing is animated.
+		public void Play() { }
+		public void Play(string animation) { }
 
 		internal override void OnCloned()
 		{
@@ -136,9 +136,9 @@ namespace UnityEngine
 	{
 		public float emissionRate = 10;
 		public bool enableEmission = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		// Nothing is drawn.
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public class ParticleEmitter : Component

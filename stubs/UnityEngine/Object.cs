@@ -282,7 +282,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 localPosition { get { return posLocal; } set { posLocal = value; } }
-		public Quaternion localRotation { get { return rotLocal; } set { rotLocal = value; } }
 
 		public Vector3 position
 		{
