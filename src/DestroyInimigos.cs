@@ -15,15 +15,19 @@ public class DestroyInimigos : MonoBehaviour {
 			Destroy(g);
 			return true;
 		}
-		if(g && g.GetComponent<monstroSerpente>()){
-			g.GetComponent<monstroSerpente>().DestroyCabeca();
+		if(!g){
+			return false;
+		}
+		monstroSerpente serpente = g.GetComponent<monstroSerpente>();
+		if(serpente){
+			serpente.DestroyCabeca();
 			return true;
 		}
-		if(g && g.GetComponent<Gomos>()){
-			monstroSerpente s = g.GetComponent<Gomos>().serpente;
-			int i = System.Array.IndexOf(s.gomos, g);
+		Gomos gomo = g.GetComponent<Gomos>();
+		if(gomo){
+			int i = System.Array.IndexOf(gomo.serpente.gomos, g);
 			if(i >= 0){
-				s.RemoverGomo(i);
+				gomo.serpente.RemoverGomo(i);
 			}
 			return true;
 		}
