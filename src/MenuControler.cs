@@ -17,11 +17,11 @@ public	float  time;
 	public static bool pause = true;
 	public MenuBtReinicar[] bts;
 	void Start () {
-		name = "Menu";
-		GameObject a =GameObject.Find("Menu").gameObject;
-		// Only one menu may exist; a second copy found under the same name destroys itself.
+		GameObject a =GameObject.Find("Menu");
+		// Only one menu may exist; a copy started while another "Menu" is shown destroys itself.
 		if(a && a.gameObject != gameObject){
 			Destroy(gameObject);
+			return;
 		}
 		d = System.DateTime.Now;
 		scaleAnterior =	Time.timeScale;
@@ -79,8 +79,10 @@ public	float  time;
 			}
 			int bonus2 =0;
 			// A ratio of kills to shots; e.g. 30 kills from 60 shots give 500, and a ratio of 10
-			// or more is capped at 9999.
-			if(((float)mostrarPontos.qtdAbatidos/(float)mostrarPontos.qtdTiros)<10){
+			// or more is capped at 9999. No shot fired gives no bonus.
+			if(mostrarPontos.qtdTiros == 0){
+				bonus2 = 0;
+			}else if(((float)mostrarPontos.qtdAbatidos/(float)mostrarPontos.qtdTiros)<10){
 				bonus2 = Convert.ToInt32(1000 *((float)mostrarPontos.qtdAbatidos/(float)mostrarPontos.qtdTiros));
 			}else{
 				bonus2=9999;
@@ -139,9 +141,7 @@ public	float  time;
 		foreach(var bt in bts){
 			bt.limite = 1.5f;
 		}
-		// Destroy takes effect at the end of the frame, so the lines after it still run.
-		Destroy(gameObject);
-		Time.timeScale = 1;
+		// The entry animation runs back; OnGUI then restores the time scale and destroys the menu.
 		GameObject.Find("Main Camera").GetComponent<AudioListener>().enabled = true;
 		d = System.DateTime.Now;
 		animation["MenuEntrar"].time = animation["MenuEntrar"].length;

@@ -52,8 +52,6 @@ public class MetralhadoraParticulas : DestroyInimigos {
 						g = c.gameObject.GetComponent<ParteInimigo>().GetPai();
 					}
 						DestroyObjetoColisor(g);
-				}else if(g.gameObject.name != "Person"){
-					Explosao();
 				}
 			}
 	}

@@ -101,12 +101,12 @@ public	void OnCollisionEnter2D(Collision2D c){
 			}
 			// Smoke trails are unparented before the missile is destroyed, so they stay and fade
 			// out.
-			transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
 			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
 			transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>();
 			transform.FindChild("FumacaMIssel").gameObject.GetComponent<SystemDestroy>().time +=5;
 			transform.FindChild("FumacaPropulsor0").gameObject.AddComponent<SystemDestroy>();
+			transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
+			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
 			// Destroys the parent object; if anything in this block throws, the catch removes the
 			// missile itself.
 			Destroy (gameObject.transform.parent.gameObject);

@@ -130,9 +130,13 @@ public class armaSerra : DestroyInimigos
 		R41.enabled = false;
 
 		Destroy(transform.FindChild("Corpo").GetComponent<Animator>());
-		robo.SetActive(true);
-		robo.transform.position = new Vector3(pt.transform.position.x, pt.transform.position.y + 5.5f, 22);
-		robo.rigidbody2D.AddForce(new Vector2(0, 35 * robo.rigidbody2D.mass), ForceMode2D.Impulse);
+		// A saw broken before the robot mounted it has no robot to give back.
+		if (robo)
+		{
+			robo.SetActive(true);
+			robo.transform.position = new Vector3(pt.transform.position.x, pt.transform.position.y + 5.5f, 22);
+			robo.rigidbody2D.AddForce(new Vector2(0, 35 * robo.rigidbody2D.mass), ForceMode2D.Impulse);
+		}
 		Instantiate(particulasDestruicao, pt.transform.position + new Vector3(0, 0, -5), particulasDestruicao.transform.rotation);
 		Destroy(gameObject);
 	}

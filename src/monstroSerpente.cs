@@ -40,6 +40,7 @@ public class monstroSerpente : MonoBehaviour {
 					alvoAtual = 0;
 				} else {
 					this.enabled = false;
+					return;
 
 				}
 			}
@@ -96,7 +97,7 @@ public class monstroSerpente : MonoBehaviour {
 				gosmaFerido.SetActive (true);
 			}
 
-		if (g < gomos.Length-1) {
+		if (g < gomos.Length) {
 
 			for (int x= g; x < gomos.Length;x++) {
 				gomos [x].AddComponent<Rigidbody2D> ();

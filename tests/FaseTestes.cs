@@ -190,6 +190,15 @@ public class FaseTestes
 		Assert.True(person.transform.position.y > pt.y + 5.5f && person.rigidbody2D.velocity.y > 0);
 		j.Rodar("wait 0.05");
 		Assert.Equal(Pos("PersonRoboCorpo1").x, Pos("Main Camera").x);
+
+		// Broken by the fireball before the robot mounts it.
+		j.Rodar("level 1\nwait 0.3\ntouch Quadricoptero PtDescarregar");
+		person = G("Person");
+		float x = person.transform.position.x;
+		Assert.DoesNotContain("Exception", j.Rodar("touch Serra Dragao/InimigoTiro\nwait 0.05"));
+		Assert.Null(G("Serra"));
+		Assert.True(person.activeSelf);
+		Assert.Equal(x, person.transform.position.x);
 	}
 
 	[Fact]
@@ -212,10 +221,18 @@ public class FaseTestes
 		Atirar(j, "Gomo3");
 		Assert.True(Filho("Gomo2", "Ferida").activeSelf);
 		Assert.Equal(2, s.gomos.Length);
+		Assert.NotNull(G("Gomo3").rigidbody2D);
 		Atirar(j, "Cabeca");
 		Assert.Null(G("Cabeca"));
 		Assert.Equal(500, mostrarPontos.pontos);
 		Assert.Empty(s.gomos);
+
+		// Without loop the head stops at the last waypoint.
+		s.loop = false;
+		s.alvoAtual = 2;
+		s.transform.position = Pos("Waypoint3");
+		Assert.DoesNotContain("Exception", j.Rodar("wait 0.1"));
+		Assert.False(s.enabled);
 	}
 
 	[Fact]

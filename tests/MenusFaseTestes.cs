@@ -16,7 +16,7 @@ public class MenusFaseTestes
 		Assert.Equal("Main Camera", G("Menu").transform.parent.name);
 		Assert.Equal(0, Time.timeScale);
 		float x = Pos("Inimigo").x;
-		j.Rodar("click BtVoltar\nwait 2.3");
+		j.Rodar("click BtVoltar\nwait 4");
 		Assert.Null(G("Menu"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Pos("Inimigo").x < x);
@@ -66,6 +66,10 @@ public class MenusFaseTestes
 
 		j.Rodar("level 0\nwait 0.1");
 		Assert.Equal("6100", G("Total").transform.FindChild("Texto").GetComponent<TextMesh>().text);
+
+		// No shot fired: no accuracy bonus.
+		j.Rodar("level 1\nwait 0.3\ntouch Quadricoptero PtDescarregar\ntouch Person FimFase\nwait 3");
+		Assert.Equal("0", Placar("pointsAd03"));
 	}
 
 	[Fact]
