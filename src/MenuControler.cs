@@ -44,11 +44,11 @@ public	float  time;
 		}if(avancar){
 			// Gaps of a second or more are skipped, the same as in MenuBtReinicar.
 			if(segundos <1){
-				animation["MenuEntrar"].time +=Convert.ToSingle(velocidade *(segundos/1 ) * 600);
+				animation["MenuEntrar"].time +=Convert.ToSingle(velocidade * segundos * 600);
 			}
 		}else{
 			if(animation["MenuEntrar"].time > 0 ){
-				animation["MenuEntrar"].time -=Convert.ToSingle(velocidade *( segundos/1 ) * 600);
+				animation["MenuEntrar"].time -=Convert.ToSingle(velocidade * segundos * 600);
 			}else{
 				Time.timeScale = scaleAnterior;
 				Destroy(gameObject);

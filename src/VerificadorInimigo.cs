@@ -25,8 +25,7 @@ public class VerificadorInimigo : DestroyInimigos
     {
         // For the first 2 seconds after Start nothing is counted, so enemies overlapping at load
         // do not cost points.
-        if (timeinicio > 2);
-        else
+        if (timeinicio <= 2)
         {
             timeinicio += Time.deltaTime;
         }

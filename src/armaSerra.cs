@@ -100,8 +100,7 @@ public class armaSerra : DestroyInimigos
 			}
 			// Enemies that DestroyObjetoColisor handles do not hurt the saw; other objects do,
 			// except the missile tags.
-			if (DestroyObjetoColisor(aux)) ;
-			else
+			if (!DestroyObjetoColisor(aux))
 			{
 				if (aux.gameObject.tag != "neutroMissel" && aux.gameObject.tag != "AnulaMissel")
 				{

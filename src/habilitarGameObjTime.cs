@@ -21,7 +21,7 @@ public class habilitarGameObjTime : MonoBehaviour
             cont++;
             // The timer removes itself after the last group, so it never reads past the end of the
             // arrays.
-            if (cont == inimigos.GetLength(0))
+            if (cont == inimigos.Length)
             {
                 Destroy(gameObject);
             }

@@ -111,7 +111,7 @@ public class MenuBtReinicar : MonoBehaviour {
 						if(animation["BTS_entradaSaida"].time < limite){
 							// For example, with velocidade 0.001 and a 1/60 s gap, time advances
 							// by 0.001 × 1/60 × 600 = 0.01.
-							animation["BTS_entradaSaida"].time +=Convert.ToSingle(velocidade *(segundos/1 ) * 600);
+							animation["BTS_entradaSaida"].time +=Convert.ToSingle(velocidade * segundos * 600);
 						}else{
 							animation["BTS_entradaSaida"].time = limite;
 						}
@@ -127,7 +127,7 @@ public class MenuBtReinicar : MonoBehaviour {
 				}else{ 
 					// Holds the entry animation until tVida passes delay, which staggers the
 					// buttons.
-					tVida +=Convert.ToSingle(velocidade *( segundos/1 ) * 600);
+					tVida +=Convert.ToSingle(velocidade * segundos * 600);
 				}
 			}else{
 				d = DateTime.Now;

@@ -96,18 +96,18 @@ public class menuCheckpoint : MonoBehaviour {
 	/// passes delay at once, and timeGeral reaches 1 about 1.7 s later.
 	/// </summary>
 	void OnGUI() {
-		System.TimeSpan s = System.DateTime.Now - d;
-		double m = s.TotalSeconds;
+		System.TimeSpan t = System.DateTime.Now - d;
+		double segundos = t.TotalSeconds;
 		d = System.DateTime.Now;
 		if (d <= System.DateTime.Now) {
 			if (delay < tVida) {
-				if (m < 1) {
-					timeGeral += System.Convert.ToSingle ((velocidade * (m / 1)) * 600);
+				if (segundos < 1) {
+					timeGeral += System.Convert.ToSingle (velocidade * segundos * 600);
 				} else {
 					d = System.DateTime.Now;
 				}
 			}else {
-				tVida += System.Convert.ToSingle ((velocidade * (m / 1)) * 600);
+				tVida += System.Convert.ToSingle (velocidade * segundos * 600);
 			}
 
 		}else {
