@@ -13,9 +13,9 @@ public class MenuCheckpoints : MonoBehaviour {
 			foreach(int c in bds){
 				// Buttons are stacked 10 units apart downward, by checkpoint number, below the
 				// restart button.
-				GameObject g = ((GameObject) Instantiate(btCheckPoint_,t+ new Vector3(0,-c * 10,0),transform.rotation));
+				GameObject g = (GameObject) Instantiate(btCheckPoint_,t+ new Vector3(0,-c * 10,0),transform.rotation);
 				g.GetComponent<btCkeckpoint>().checkpoint = c ;
-				gameObject.GetComponent<menuCheckpoint>().bts.Add(g.GetComponent<btCkeckpoint>());
+				GetComponent<menuCheckpoint>().bts.Add(g.GetComponent<btCkeckpoint>());
 			}
 		}else{
 			Application.LoadLevel(Application.loadedLevel);

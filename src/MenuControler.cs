@@ -19,7 +19,7 @@ public	float  time;
 	void Start () {
 		GameObject a =GameObject.Find("Menu");
 		// Only one menu may exist; a copy started while another "Menu" is shown destroys itself.
-		if(a && a.gameObject != gameObject){
+		if(a && a != gameObject){
 			Destroy(gameObject);
 			return;
 		}
@@ -82,15 +82,15 @@ public	float  time;
 			// or more is capped at 9999. No shot fired gives no bonus.
 			if(mostrarPontos.qtdTiros == 0){
 				bonus2 = 0;
-			}else if(((float)mostrarPontos.qtdAbatidos/(float)mostrarPontos.qtdTiros)<10){
-				bonus2 = Convert.ToInt32(1000 *((float)mostrarPontos.qtdAbatidos/(float)mostrarPontos.qtdTiros));
+			}else if(((float)mostrarPontos.qtdAbatidos/mostrarPontos.qtdTiros)<10){
+				bonus2 = Convert.ToInt32(1000 *((float)mostrarPontos.qtdAbatidos/mostrarPontos.qtdTiros));
 			}else{
 				bonus2=9999;
 			}
 			// Cleared first so the scoreboards are built and saved only once per menu.
 			iniPlacares = false;
 			GameObject P;
-			P = ((GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd01").transform.rotation));
+			P = (GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd01").transform.rotation);
 			P.transform.parent = GameObject.Find("pointsAd01").transform;
 			P.transform.localPosition=new Vector3(0,0,0);
 			P.GetComponent<PontosMenu>().pontos = Tpontos;
@@ -98,7 +98,7 @@ public	float  time;
 			if(Tpontos>=3000){
 				P.GetComponent<PontosMenu>().conquista = true;
 			}
-			P = ((GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd02").transform.rotation));
+			P = (GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd02").transform.rotation);
 			P.transform.parent = GameObject.Find("pointsAd02").transform;
 			P.transform.localPosition = new Vector3(0,0,0);
 			P.GetComponent<PontosMenu>().pontos = bonus;
@@ -107,7 +107,7 @@ public	float  time;
 			if(bonus>=2000){
 				P.GetComponent<PontosMenu>().conquista = true;
 			}
-			P = ((GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd03").transform.rotation));
+			P = (GameObject)Instantiate(placarPontos,new Vector3(),GameObject.Find("pointsAd03").transform.rotation);
 			P.transform.parent = GameObject.Find("pointsAd03").transform;
 			P.transform.localPosition = new Vector3(0,0,0);
 			P.GetComponent<PontosMenu>().pontos = bonus2;
@@ -116,7 +116,7 @@ public	float  time;
 			if(bonus2>=1000){
 				P.GetComponent<PontosMenu>().conquista = true;
 			}
-			P = ((GameObject)Instantiate(placarTotal,new Vector3(),GameObject.Find("pointsAd04").transform.rotation));
+			P = (GameObject)Instantiate(placarTotal,new Vector3(),GameObject.Find("pointsAd04").transform.rotation);
 			P.transform.parent = GameObject.Find("pointsAd04").transform;
 			P.transform.localPosition =new Vector3(0,0,0);
 			P.GetComponent<PontosMenu>().pontos = Tpontos+bonus+mostrarPontos.pontos+bonus2;

@@ -56,17 +56,17 @@ public class MenuPrincipal : MonoBehaviour {
 			case 0:
 				Grupo1.mostrar();
 				x++;
-				GameObject.Find("Seletor").transform.position=Grupo1.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo1.transform.position;
 				break;
 			case 1:
 				Grupo2.mostrar();
 				x++;
-				GameObject.Find("Seletor").transform.position=Grupo2.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo2.transform.position;
 				break;
 			case 2:
 				Grupo3.mostrar();
 				x++;
-				GameObject.Find("Seletor").transform.position=Grupo3.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo3.transform.position;
 				break;
 			case 3:
 				conquistas.m.apresenta();
@@ -152,30 +152,30 @@ public class MenuPrincipal : MonoBehaviour {
 		switch(y){
 		case 0:
 			if(x==-1){
-				GameObject.Find("Seletor").transform.position=Grupo1.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo1.transform.position;
 			}else{
-				GameObject.Find("Seletor").transform.position=fases1[x].gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=fases1[x].transform.position;
 			}
 			break;
 		case 1:
 			if(x==-1){
-				GameObject.Find("Seletor").transform.position=Grupo2.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo2.transform.position;
 			}else{
-				GameObject.Find("Seletor").transform.position=fases2[x].gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=fases2[x].transform.position;
 			}
 			break;
 		case 2:
 			if(x==-1){
-				GameObject.Find("Seletor").transform.position=Grupo3.gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=Grupo3.transform.position;
 			}else{
-				GameObject.Find("Seletor").transform.position=fases3[x].gameObject.transform.position;
+				GameObject.Find("Seletor").transform.position=fases3[x].transform.position;
 			}
 			break;
 		case 3:
-			GameObject.Find("Seletor").transform.position=conquistas.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=conquistas.transform.position;
 			break;
 		case 4:
-			GameObject.Find("Seletor").transform.position=controlesConfig.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=controlesConfig.transform.position;
 			break;
 		case 5:
 			GameObject.Find("Seletor").transform.position=GameObject.Find("btSair").transform.position;

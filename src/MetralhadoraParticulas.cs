@@ -34,22 +34,21 @@ public class MetralhadoraParticulas : DestroyInimigos {
 		transform.FindChild("CabecaTrail").particleSystem.enableEmission = false;
 		transform.FindChild("trail").particleSystem.enableEmission = false;
 		// SystemDestroy is left to clean up the object, with its time set to 2.
-		gameObject.AddComponent<SystemDestroy>();
-		gameObject.GetComponent<SystemDestroy>().time = 2;
+		gameObject.AddComponent<SystemDestroy>().time = 2;
 	}
 	void OnTriggerEnter2D(Collider2D c){
 		GameObject g = c.gameObject;
 		if(g.tag =="AnulaMissel"){
 			gameObject.GetComponent<Missel>().enabled = false;
-			gameObject.collider2D.enabled = true;
-			gameObject.rigidbody2D.gravityScale = 2.5f;
-			gameObject.rigidbody2D.mass = 30;
-			gameObject.rigidbody2D.velocity = new Vector2(180*Time.deltaTime,0);
+			collider2D.enabled = true;
+			rigidbody2D.gravityScale = 2.5f;
+			rigidbody2D.mass = 30;
+			rigidbody2D.velocity = new Vector2(180*Time.deltaTime,0);
 		}else if(g.tag !="robo" && g.tag !="neutroMissel"){
 				Explosao();
 				if(g.tag =="Explodir"){
-					if(g.gameObject.GetComponent<ParteInimigo>()){
-						g = c.gameObject.GetComponent<ParteInimigo>().GetPai();
+					if(g.GetComponent<ParteInimigo>()){
+						g = g.GetComponent<ParteInimigo>().GetPai();
 					}
 						DestroyObjetoColisor(g);
 				}
@@ -68,14 +67,14 @@ public class MetralhadoraParticulas : DestroyInimigos {
 			}
 			
 			transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
+			transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().enableEmission = false;
+			transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().transform.parent = null;
 			transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>();
 			transform.FindChild("FumacaPropulsor0").gameObject.AddComponent<SystemDestroy>();
-			Destroy (gameObject.transform.parent.gameObject);
-			transform.GetChild(0).transform.GetChild(0).GetComponent<ParticleEmitter>().emit = false;
-			transform.GetChild(0).transform.GetChild(1).GetComponent<ParticleEmitter>().emit = false;
-			transform.GetChild(0).transform.parent = null;
+			Destroy (transform.parent.gameObject);
+			transform.GetChild(0).GetChild(0).GetComponent<ParticleEmitter>().emit = false;
+			transform.GetChild(0).GetChild(1).GetComponent<ParticleEmitter>().emit = false;
+			transform.GetChild(0).parent = null;
 		}catch{}
 		
 	}

@@ -13,7 +13,7 @@ public class Missel : DestroyInimigos {
 	// Use this for initialization
 	void Start () {
 		name = "Tiro";
-		transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
+		transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().enableEmission = false;
 		expl = (GameObject) Resources.Load("explosaoMissel") ;
 		transform.FindChild("FumacaPropulsor0").gameObject.SetActive(false);
 
@@ -27,8 +27,8 @@ public class Missel : DestroyInimigos {
 		GetComponent<AudioSource>().PlayDelayed(0.35f);
 		enabled = true;
 		// Unparented so the missile flies freely instead of following its launcher.
-		gameObject.transform.parent = null;
-		transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = true;
+		transform.parent = null;
+		transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().enableEmission = true;
 		// This name keeps the missile out of its own blast push.
 		name = "atirado";
 		rigidbody2D.mass = 0.1f;
@@ -37,7 +37,7 @@ public class Missel : DestroyInimigos {
 		transform.FindChild("foguete").renderer.enabled = true;
 		GameObject.Find ("Arma1Suporte_0").animation["MisselCanhaoAbrir"].speed = 1.5f;
 		GameObject.Find ("Arma1Suporte_0").animation.Play();
-			gameObject.transform.FindChild("Propulsao").GetComponent<ParticleSystem>().Play();
+			transform.FindChild("Propulsao").GetComponent<ParticleSystem>().Play();
 		}
 	}
 	
@@ -49,7 +49,7 @@ public class Missel : DestroyInimigos {
 		// Once the missile leaves an AnulaMissel zone it becomes a solid body, so later hits
 		// arrive through OnCollisionEnter2D.
 		if(enabled && c.gameObject.tag =="AnulaMissel"){
-			gameObject.collider2D.isTrigger = false;
+			collider2D.isTrigger = false;
 		}
 	}
 	void OnTriggerEnter2D(Collider2D c){
@@ -57,19 +57,19 @@ public class Missel : DestroyInimigos {
 			GameObject g = c.gameObject;
 			// AnulaMissel disables the missile, which then drops under gravity as a heavier body.
 			if(g.tag =="AnulaMissel"){
-				gameObject.GetComponent<Missel>().enabled = false;
-				gameObject.collider2D.enabled = true;
-				gameObject.rigidbody2D.gravityScale = 2.5f;
-				gameObject.rigidbody2D.mass = 30;
-				gameObject.rigidbody2D.velocity = new Vector2(180*Time.deltaTime,0);
+				enabled = false;
+				collider2D.enabled = true;
+				rigidbody2D.gravityScale = 2.5f;
+				rigidbody2D.mass = 30;
+				rigidbody2D.velocity = new Vector2(180*Time.deltaTime,0);
 			}else if(g.tag !="robo" && g.tag !="neutroMissel"){
 					if(g.tag =="Explodir"){
 						explosao();
-						if(g.gameObject.GetComponent<ParteInimigo>()){
-						g = c.gameObject.GetComponent<ParteInimigo>().GetPai();
+						if(g.GetComponent<ParteInimigo>()){
+						g = g.GetComponent<ParteInimigo>().GetPai();
 						}
 						DestroyObjetoColisor(g);
-					}else if(g.gameObject.name != "Person"){
+					}else if(g.name != "Person"){
 						explosao();
 					}
 				}
@@ -101,18 +101,17 @@ public	void OnCollisionEnter2D(Collision2D c){
 			}
 			// Smoke trails are unparented before the missile is destroyed, so they stay and fade
 			// out.
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().enableEmission = false;
-			transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>();
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<SystemDestroy>().time +=5;
+			transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().enableEmission = false;
+			transform.FindChild("FumacaMIssel").gameObject.AddComponent<SystemDestroy>().time +=5;
 			transform.FindChild("FumacaPropulsor0").gameObject.AddComponent<SystemDestroy>();
 			transform.FindChild("FumacaPropulsor0").GetComponent<TrailRenderer>().transform.parent = null;
-			transform.FindChild("FumacaMIssel").gameObject.GetComponent<ParticleSystem>().transform.parent = null;
+			transform.FindChild("FumacaMIssel").GetComponent<ParticleSystem>().transform.parent = null;
 			// Destroys the parent object; if anything in this block throws, the catch removes the
 			// missile itself.
-			Destroy (gameObject.transform.parent.gameObject);
-			transform.GetChild(0).transform.GetChild(0).GetComponent<ParticleEmitter>().emit = false;
-			transform.GetChild(0).transform.GetChild(1).GetComponent<ParticleEmitter>().emit = false;
-			transform.GetChild(0).transform.parent = null;
+			Destroy (transform.parent.gameObject);
+			transform.GetChild(0).GetChild(0).GetComponent<ParticleEmitter>().emit = false;
+			transform.GetChild(0).GetChild(1).GetComponent<ParticleEmitter>().emit = false;
+			transform.GetChild(0).parent = null;
 		}catch{
 			
 			Destroy (gameObject);

@@ -44,7 +44,7 @@ public class VerificadorInimigo : DestroyInimigos
             GameObject aux = c.gameObject;
             if (aux.GetComponent<ParteInimigo>())
             {
-                aux = aux.gameObject.GetComponent<ParteInimigo>().pai;
+                aux = aux.GetComponent<ParteInimigo>().pai;
             }
             // Ar remembers every enemy already charged; a collider staying inside over many frames
             // only subtracts once.
@@ -52,7 +52,7 @@ public class VerificadorInimigo : DestroyInimigos
             {
                 Ar.Add(aux);
                 GameObject alvoTemp = (GameObject)Instantiate(alvo, aux.transform.position, alvo.transform.rotation);
-                alvoTemp.GetComponent<alvoFailed>().alvo = aux.gameObject.transform;
+                alvoTemp.GetComponent<alvoFailed>().alvo = aux.transform;
                 pontos.abater10();
             }
         }

@@ -57,15 +57,15 @@ public class armaSerra : DestroyInimigos
 	void OnTriggerEnter2D(Collider2D c)
 	{
 		GameObject aux = c.gameObject;
-		if (aux.gameObject.GetComponent<ParteInimigo>())
+		if (aux.GetComponent<ParteInimigo>())
 		{
-			aux = c.gameObject.GetComponent<ParteInimigo>().GetPai();
+			aux = aux.GetComponent<ParteInimigo>().GetPai();
 		}
-		if (aux.gameObject.GetComponent<bolaFogo>())
+		if (aux.GetComponent<bolaFogo>())
 		{
 			destroy();
 		}
-		if (aux.gameObject.GetComponent<BolaFogoVerde>())
+		if (aux.GetComponent<BolaFogoVerde>())
 		{
 			destroy();
 		}
@@ -77,7 +77,7 @@ public class armaSerra : DestroyInimigos
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D c)
 	{
-		if (c.gameObject.GetComponent<SpriteRobo>() || c.gameObject.GetComponent<RoboEsteira>() || c.gameObject.GetComponent<DetectorColisaoRobo>() || c.gameObject.GetComponent<SpriteRobo>())
+		if (c.gameObject.GetComponent<SpriteRobo>() || c.gameObject.GetComponent<RoboEsteira>() || c.gameObject.GetComponent<DetectorColisaoRobo>())
 		{
 			ativar = true;
 			robo = c.gameObject;
@@ -94,15 +94,15 @@ public class armaSerra : DestroyInimigos
 		else
 		{
 			GameObject aux = c.gameObject;
-			if (aux.gameObject.GetComponent<ParteInimigo>())
+			if (aux.GetComponent<ParteInimigo>())
 			{
-				aux = c.gameObject.GetComponent<ParteInimigo>().GetPai();
+				aux = aux.GetComponent<ParteInimigo>().GetPai();
 			}
 			// Enemies that DestroyObjetoColisor handles do not hurt the saw; other objects do,
 			// except the missile tags.
 			if (!DestroyObjetoColisor(aux))
 			{
-				if (aux.gameObject.tag != "neutroMissel" && aux.gameObject.tag != "AnulaMissel")
+				if (aux.tag != "neutroMissel" && aux.tag != "AnulaMissel")
 				{
 					destroy();
 				}

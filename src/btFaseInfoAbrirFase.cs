@@ -28,8 +28,8 @@ public class btFaseInfoAbrirFase : MonoBehaviour
             // After 0.5 s the first child of Loading is moved and rescaled.
             if (t > 0.5f)
             {
-                Loading.transform.GetChild(0).transform.localPosition = new Vector3(-1.087506f, -1.647453f, -0.2552662f);
-                Loading.transform.GetChild(0).transform.localScale = new Vector3(3.852921f, 0.6684169f, 1f);
+                Loading.transform.GetChild(0).localPosition = new Vector3(-1.087506f, -1.647453f, -0.2552662f);
+                Loading.transform.GetChild(0).localScale = new Vector3(3.852921f, 0.6684169f, 1f);
             }
         }
     }
@@ -38,6 +38,6 @@ public class btFaseInfoAbrirFase : MonoBehaviour
     {
         carregar = true;
         t = 0;
-        Loading.gameObject.SetActive(true);
+        Loading.SetActive(true);
     }
 }

@@ -18,7 +18,7 @@ public class btMissoes : MonoBehaviour
     void OnMouseDown()
     {
         gameObject.SetActive(false);
-        telaMissoes.gameObject.SetActive(true);
+        telaMissoes.SetActive(true);
         telaMissoes.animation["TelaAbrir"].speed = 1;
         telaMissoes.animation.Play("TelaAbrir");
         telaMissoes.GetComponent<btMissaoExplorerSair>().chamador = gameObject;

@@ -21,12 +21,12 @@ public class controleArmaSerra : ControlTiro
 			{
 				if (AS.altura < 10)
 				{
-					AS.altura += 1 * Time.deltaTime;
+					AS.altura += Time.deltaTime;
 				}
 			}else{
 				if (AS.altura > -10)
 				{
-					AS.altura -= 1 * Time.deltaTime;
+					AS.altura -= Time.deltaTime;
 				}
 			}
 		}

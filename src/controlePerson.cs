@@ -157,10 +157,10 @@ public class controlePerson : ControlTiro
                     // Falling gives a push scaled by fall speed, e.g. vy -4 with 15500 stored
                     // gives 52700; vy 0 to 0.5 gives three times the stored value, and faster
                     // climbs give the stored value.
-                    Impulso = person.rigidbody2D.velocity.y <= 0 ? (long)(-1 * person.rigidbody2D.velocity.y * Impulso * 0.85f) : person.rigidbody2D.velocity.y < 0.5f ? Impulso * 3 : Impulso * 1;
+                    Impulso = person.rigidbody2D.velocity.y <= 0 ? (long)(-1 * person.rigidbody2D.velocity.y * Impulso * 0.85f) : person.rigidbody2D.velocity.y < 0.5f ? Impulso * 3 : Impulso;
                     // A constant 35000 is added each step, then everything is multiplied by
                     // fixedDeltaTime, so the force does not depend on the physics rate.
-                    person.transform.rigidbody2D.AddForce(new Vector2(0, (Impulso + 20000 + 15000) * Time.fixedDeltaTime));
+                    person.rigidbody2D.AddForce(new Vector2(0, (Impulso + 20000 + 15000) * Time.fixedDeltaTime));
                     Impulso = 0;
                     rastrear = true;
                     GameObject.Find("FumacaPropulsor").GetComponent<TrailRenderer>().time = 0.32f;

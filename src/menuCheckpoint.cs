@@ -60,7 +60,7 @@ public class menuCheckpoint : MonoBehaviour {
 		if (y == 0) {
 			btReiniciar.executaToque ();
 		} else {
-			((btCkeckpoint)bts [(y-1)]).abrir();
+			((btCkeckpoint)bts [y-1]).abrir();
 		}
 
 	}
@@ -82,9 +82,9 @@ public class menuCheckpoint : MonoBehaviour {
 	
 	void posicionaSeletor(){
 		if (y == 0) {
-			GameObject.Find("SeletorCH").transform.position = btReiniciar.gameObject.transform.position;
+			GameObject.Find("SeletorCH").transform.position = btReiniciar.transform.position;
 		} else {
-			GameObject.Find("SeletorCH").transform.position = ((btCkeckpoint)bts [(y-1)]).gameObject.transform.position;
+			GameObject.Find("SeletorCH").transform.position = ((btCkeckpoint)bts [y-1]).transform.position;
 		}
 
 	}

@@ -101,16 +101,16 @@ public class menuJogo : MonoBehaviour {
 	void posicionaSeletor(){
 		switch (y) {
 		case 0:
-			GameObject.Find("Seletor").transform.position=btMenu.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=btMenu.transform.position;
 			break;
 		case 1:
-			GameObject.Find("Seletor").transform.position=btReiniciar.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=btReiniciar.transform.position;
 			break;
 		case 2:
-			GameObject.Find("Seletor").transform.position=btAvancar.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=btAvancar.transform.position;
 			break;
 		case 3:
-			GameObject.Find("Seletor").transform.position=btVoltar.gameObject.transform.position;
+			GameObject.Find("Seletor").transform.position=btVoltar.transform.position;
 			break;
 		default:
 			break;

@@ -9,7 +9,6 @@ public class MetralhadoraInica : MonoBehaviour {
 		ControleMetralhadora.ControlesAtivados = true;
 		GameObject.Find("MetralhadoraHaste").animation["ArmaBalanco"].time = GameObject.Find("MetralhadoraHaste").animation["ArmaBalanco"].length/2;
 		ControleMetralhadora.desligarControles = false;					
-		ControleMetralhadora.ControlesAtivados = true;
 		GameObject.Find("eixo").GetComponent<ControleMetralhadora>().caindo();
 	}
 }

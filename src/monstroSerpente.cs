@@ -62,11 +62,11 @@ public class monstroSerpente : MonoBehaviour {
 		// Starts at 1 because gomos[0] is not moved here. Every later segment aims at the "Point"
 		// child of the segment before it, and turns 11 faster than the head.
 		for (int i = 1; i<gomos.Length; i++){
-			Quaternion goma_m=Quaternion.LookRotation(gomos[i].transform.position - gomos[(i-1)].transform.FindChild("Point").transform.position,Vector3.forward);
+			Quaternion goma_m=Quaternion.LookRotation(gomos[i].transform.position - gomos[i-1].transform.FindChild("Point").position,Vector3.forward);
 			goma_m.x=0;
 			goma_m.y=0;
 			gomos[i].transform.rotation=Quaternion.Slerp(gomos[i].transform.rotation,goma_m,Time.deltaTime * (velocidadeGirar+11));
-			float distancia = Vector3.Distance(gomos[i].transform.position, gomos[(i-1)].transform.FindChild("Point").transform.position);
+			float distancia = Vector3.Distance(gomos[i].transform.position, gomos[i-1].transform.FindChild("Point").position);
 			float adcFR=0;
 			
 			// A segment stops once it is within distanciaPoint of the point it follows, so
@@ -92,7 +92,7 @@ public class monstroSerpente : MonoBehaviour {
 		// When g>1, segment g-1, now the last one, shows a wound. When g is 1 the head's gosma
 		// shows instead. When g is 0 neither shows.
 		if (g>1) {
-			gomos [(g - 1)].GetComponent<Gomos> ().Ferido ();
+			gomos [g - 1].GetComponent<Gomos> ().Ferido ();
 		} else if (g==1) {
 				gosmaFerido.SetActive (true);
 			}

@@ -29,7 +29,7 @@ public class mosntroVerdeLocomover : MonoBehaviour {
 		if (qtd < qtdMax) {
 			veia.renderer.enabled=true;
 			GameObject bol = (GameObject)Instantiate (bolha, point.position, bolha.transform.rotation);
-			bol.transform.collider2D.enabled=false;
+			bol.collider2D.enabled=false;
 			bol.transform.localScale = new Vector3 (0.4f,0.4f,0);
 			bol.rigidbody2D.AddForce(new Vector2(0,500.5f*Time.deltaTime));
 			bol.GetComponent<BolhaVida>().crescer=true;

@@ -18,22 +18,22 @@ public class painelPontuacao : MonoBehaviour {
 			pt += s.total;
 		}
 
-		ptTotal.GetComponent<PontosMenu>().layerSprite(100);
-		ptTotal.GetComponent<PontosMenu>().pontos=pt;
+		ptTotal.layerSprite(100);
+		ptTotal.pontos=pt;
 		// The total uses scale 2 while the three counters use 2.5.
-		ptTotal.GetComponent<PontosMenu>().scalePontos= new Vector3(2, 2, 0.35f);
+		ptTotal.scalePontos= new Vector3(2, 2, 0.35f);
 
-		m1_.GetComponent<PontosMenu>().layerSprite(100);
-		m1_.GetComponent<PontosMenu>().pontos=m1;
-		m1_.GetComponent<PontosMenu>().scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
+		m1_.layerSprite(100);
+		m1_.pontos=m1;
+		m1_.scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
 
-		m2_.GetComponent<PontosMenu>().layerSprite(100);
-		m2_.GetComponent<PontosMenu>().pontos=m2;
-		m2_.GetComponent<PontosMenu>().scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
+		m2_.layerSprite(100);
+		m2_.pontos=m2;
+		m2_.scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
 
-		m3_.GetComponent<PontosMenu>().layerSprite(100);
-		m3_.GetComponent<PontosMenu>().pontos=m3;
-		m3_.GetComponent<PontosMenu>().scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
+		m3_.layerSprite(100);
+		m3_.pontos=m3;
+		m3_.scalePontos= new Vector3(2.5f, 2.5f, 0.35f);
 		// Only the total is also written out as text.
 		ptTotal.escrever (pt.ToString ());
 
