@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Only counts the assigned animators and then removes itself; the names array and the random
-/// source are not read.
+/// Only counts the assigned animators and then removes itself; the names array is not read.
 /// </summary>
 public class IniciarAnimacaoAleatoria : MonoBehaviour {
 
@@ -11,7 +10,6 @@ public class IniciarAnimacaoAleatoria : MonoBehaviour {
 	int cont;
 	// Use this for initialization
 	void Start () {
-		System.Random rand = new System.Random();
 		foreach(Animator anim in animacoes){
 			cont++;
 		}

@@ -61,7 +61,6 @@ public class MetralhadoraParticulas : DestroyInimigos {
 			Collider2D[] colliders=  Physics2D.OverlapCircleAll(new Vector2(t.x,t.y),5);
 			foreach(Collider2D C in colliders){
 				if(C.rigidbody2D && C.name !="Person" & C.name != "atirado"){
-					Vector2 pos = new Vector2(t.x,t.y);
 					C.rigidbody2D.AddForce( new Vector2(1000,1000));
 				}
 			}

@@ -5,9 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Missel : DestroyInimigos {
 	public bool recarregando = true,ativo = true,disparado;
-	Vector3 pos;
 	GameObject expl;
-	float timeVida,timeRec;
 	public GameObject somExplosao, Explosao;
 	
 	// Use this for initialization
@@ -92,7 +90,6 @@ public	void OnCollisionEnter2D(Collision2D c){
 				// Pushes every nearby rigidbody within radius 5 by the same fixed force, except
 				// the robot and fired missiles.
 				if(C.rigidbody2D && C.name !="Person" & C.name != "atirado"){
-					Vector2 pos = new Vector2(t.x,t.y);
 					C.rigidbody2D.AddForce( new Vector2(1000,1000));
 				}
 			}

@@ -67,7 +67,6 @@ public class VerificadorInimigo : DestroyInimigos
 public class alvoFailed : MonoBehaviour
 {
     public Transform alvo;
-    private float t = 15;
 
     void Start() 
     {

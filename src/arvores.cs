@@ -3,7 +3,6 @@ using UnityEngine;
 public class arvores : MonoBehaviour
 {
 
-    private float t = 0;
     private float ini; 
     public float velocidade = 0.60f;
     void Start()

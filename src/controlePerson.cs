@@ -16,21 +16,14 @@ public class controlePerson : ControlTiro
     bool rastrear;
     float tamanhoRastro;
     public static bool desligarControles = false;
-    bool TbAtivada;
-
-    float altura;
 
     public float potenciaAdicional;
     bool estaCaindo;
 
     public GameObject person;
 
-    string x;
-
     float time;
-    bool ativaQueda = true;
 
-    GUIStyle st = new GUIStyle();
     void Start()
     {
         ControlesAtivados = true;
@@ -48,7 +41,6 @@ public class controlePerson : ControlTiro
         // are statics that Start resets to their defaults.
         if (ControlesAtivados && !desligarControles)
         {
-            TbAtivada = false;
             if (base.Propulsao())
             {
                 voar();
@@ -129,7 +121,6 @@ public class controlePerson : ControlTiro
     }
     private void voar()
     {
-        TbAtivada = true;
         estaCaindo = false;
         if (JetPackAtivado && ControlesAtivados && !desligarControles)
         {

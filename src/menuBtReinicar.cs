@@ -6,7 +6,6 @@ using System;
 /// than one may be set.
 /// </summary>
 public class MenuBtReinicar : MonoBehaviour {
-	float Tvoltar;
 	public bool reinicar, voltar, avancar, menu, OpcaoReiniciar;
 	public float velocidade = 0.001f, limite = 0.5f, delay = 0.25f;
 	public GameObject menuCheckpoints;

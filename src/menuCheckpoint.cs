@@ -11,7 +11,6 @@ public class menuCheckpoint : MonoBehaviour {
 	
 	private bool pressBaixar=true;
 	private float delayBaixar;
-	private float iniciar = 0.5f;
 	public float time = 0f;
 	public float tVida = 0f;
 

@@ -9,7 +9,6 @@ public class menuJogo : MonoBehaviour {
 	public int[] btPrincipais = new int[6];
 	private bool pressBaixar=true;
 	private float delayBaixar;
-	private float iniciar = 1f;
 	public float time = 0f;
 	public float tVida = 0f;
 

@@ -46,11 +46,9 @@ public class monstroSerpente : MonoBehaviour {
 			}
 		}
 
-		Quaternion movimento = new Quaternion ();
-
 		// The rotation points from the target back to the head, with forward as the up axis.
 		// Translate on local y then moves the head toward the target.
-		movimento = Quaternion.LookRotation (transform.position - alvo [alvoAtual].transform.position, Vector3.forward);
+		Quaternion movimento = Quaternion.LookRotation (transform.position - alvo [alvoAtual].transform.position, Vector3.forward);
 
 		// Only the z part of the rotation is kept, so the turn stays in the 2D plane.
 		movimento.x = 0f;
@@ -67,12 +65,11 @@ public class monstroSerpente : MonoBehaviour {
 			goma_m.y=0;
 			gomos[i].transform.rotation=Quaternion.Slerp(gomos[i].transform.rotation,goma_m,Time.deltaTime * (velocidadeGirar+11));
 			float distancia = Vector3.Distance(gomos[i].transform.position, gomos[i-1].transform.FindChild("Point").position);
-			float adcFR=0;
 			
 			// A segment stops once it is within distanciaPoint of the point it follows, so
 			// segments never close up tighter than that.
 			if(distancia>distanciaPoint){
-				gomos[i].transform.Translate(0,(velocidade+velAdc+adcFR) * Time.deltaTime,0);
+				gomos[i].transform.Translate(0,(velocidade+velAdc) * Time.deltaTime,0);
 			}
 		}
 		// The burst falls by 2.5 per second, so 8.5 is gone after about 3.4 s.
@@ -106,7 +103,6 @@ public class monstroSerpente : MonoBehaviour {
 		}
 		// If g is 0 the array is empty, and the follow loop in Update does nothing.
 		GameObject[] outroArray = new GameObject[g];
-		int y = 0;
 		for (int i = 0; i < g; i++) {
 		
 			outroArray[i] = gomos[i];
