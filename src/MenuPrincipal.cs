@@ -131,14 +131,13 @@ public class MenuPrincipal : MonoBehaviour {
 			}
 		} else {
 			x++;
-			// The wrap limits 10, 10 and 4 must match the sizes of fases1, fases2 and fases3.
-			if(y==0 && x==10){
+			if(y==0 && x==fases1.Length){
 				x=0;
 			}
-			if(y==1 && x==10){
+			if(y==1 && x==fases2.Length){
 				x=0;
 			}
-			if(y==2 && x==4){
+			if(y==2 && x==fases3.Length){
 				x=0;
 			}	
 		}

@@ -98,7 +98,7 @@ public class monstroSerpente : MonoBehaviour {
 
 			for (int x= g; x < gomos.Length;x++) {
 				gomos [x].AddComponent<Rigidbody2D> ();
-				gomos [x].GetComponent<Rigidbody2D> ().mass = 100;
+				gomos [x].GetComponent<Rigidbody2D> ().mass = massaGomos;
 			}
 		}
 		// If g is 0 the array is empty, and the follow loop in Update does nothing.
