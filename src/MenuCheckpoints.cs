@@ -7,10 +7,10 @@ using System.Collections;
 public class MenuCheckpoints : MonoBehaviour {
 	public GameObject btCheckPoint_;
 	void Start () {
-		ArrayList bds = Checkpoint.checkpointsFase();
+		ArrayList alcancados = Checkpoint.checkpointsFase();
 		Vector3 t = GameObject.Find("BtReiniciarFase").transform.position;
-		if(bds.Count > 0){
-			foreach(int c in bds){
+		if(alcancados.Count > 0){
+			foreach(int c in alcancados){
 				// Buttons are stacked 10 units apart downward, by checkpoint number, below the
 				// restart button.
 				GameObject g = (GameObject) Instantiate(btCheckPoint_,t+ new Vector3(0,-c * 10,0),transform.rotation);

@@ -17,9 +17,9 @@ public	float  time;
 	public static bool pause = true;
 	public MenuBtReinicar[] bts;
 	void Start () {
-		GameObject a =GameObject.Find("Menu");
+		GameObject aberto =GameObject.Find("Menu");
 		// Only one menu may exist; a copy started while another "Menu" is shown destroys itself.
-		if(a && a != gameObject){
+		if(aberto && aberto != gameObject){
 			Destroy(gameObject);
 			return;
 		}

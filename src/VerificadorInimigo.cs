@@ -8,7 +8,7 @@ public class VerificadorInimigo : DestroyInimigos
     public bool detectarInimigo = true;
     public int corr = -19;
     private float timeinicio;
-    private System.Collections.ArrayList Ar = new System.Collections.ArrayList();
+    private System.Collections.ArrayList cobrados = new System.Collections.ArrayList();
     public GameObject alvo;
 
     private void Start()
@@ -46,11 +46,11 @@ public class VerificadorInimigo : DestroyInimigos
             {
                 aux = aux.GetComponent<ParteInimigo>().pai;
             }
-            // Ar remembers every enemy already charged; a collider staying inside over many frames
-            // only subtracts once.
-            if (!Ar.Contains(aux) && ApenasInimigo(aux))
+            // cobrados remembers every enemy already charged; a collider staying inside over many
+            // frames only subtracts once.
+            if (!cobrados.Contains(aux) && ApenasInimigo(aux))
             {
-                Ar.Add(aux);
+                cobrados.Add(aux);
                 GameObject alvoTemp = (GameObject)Instantiate(alvo, aux.transform.position, alvo.transform.rotation);
                 alvoTemp.GetComponent<alvoFailed>().alvo = aux.transform;
                 pontos.abater10();

@@ -6,7 +6,7 @@ public class armaSerra : DestroyInimigos
     public GameObject pt;
     public float altura;
     public AudioSource audioSerra;
-    private bool a = false;
+    private bool ativado = false;
     public Rotacionar R1;
     public Rotacionar R12;
     public Rotacionar R2;
@@ -42,11 +42,11 @@ public class armaSerra : DestroyInimigos
 
 	public Boolean ativar
 	{
-		get { return a; }
+		get { return ativado; }
 		// Setting true plays the saw sound every time; setting false leaves it playing.
 		set
 		{
-			a = value;
+			ativado = value;
 			if (value)
 			{
 				audioSerra.Play();

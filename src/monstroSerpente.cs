@@ -60,10 +60,10 @@ public class monstroSerpente : MonoBehaviour {
 		// Starts at 1 because gomos[0] is not moved here. Every later segment aims at the "Point"
 		// child of the segment before it, and turns 11 faster than the head.
 		for (int i = 1; i<gomos.Length; i++){
-			Quaternion goma_m=Quaternion.LookRotation(gomos[i].transform.position - gomos[i-1].transform.FindChild("Point").position,Vector3.forward);
-			goma_m.x=0;
-			goma_m.y=0;
-			gomos[i].transform.rotation=Quaternion.Slerp(gomos[i].transform.rotation,goma_m,Time.deltaTime * (velocidadeGirar+11));
+			Quaternion rotacaoGomo=Quaternion.LookRotation(gomos[i].transform.position - gomos[i-1].transform.FindChild("Point").position,Vector3.forward);
+			rotacaoGomo.x=0;
+			rotacaoGomo.y=0;
+			gomos[i].transform.rotation=Quaternion.Slerp(gomos[i].transform.rotation,rotacaoGomo,Time.deltaTime * (velocidadeGirar+11));
 			float distancia = Vector3.Distance(gomos[i].transform.position, gomos[i-1].transform.FindChild("Point").position);
 			
 			// A segment stops once it is within distanciaPoint of the point it follows, so
@@ -102,14 +102,14 @@ public class monstroSerpente : MonoBehaviour {
 			}
 		}
 		// If g is 0 the array is empty, and the follow loop in Update does nothing.
-		GameObject[] outroArray = new GameObject[g];
+		GameObject[] restantes = new GameObject[g];
 		for (int i = 0; i < g; i++) {
 		
-			outroArray[i] = gomos[i];
+			restantes[i] = gomos[i];
 
 
 		}
-		gomos=outroArray;
+		gomos=restantes;
 
 
 	}
