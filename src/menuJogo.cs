@@ -34,6 +34,10 @@ public class menuJogo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// Once Back runs the menu in reverse, its buttons destroy themselves; input and the selector stop.
+		if (!GetComponent<MenuControler> ().avancar) {
+			return;
+		}
 		// Input waits until timeGeral passes 1, which is about 1.7 s of wall time.
 		if (timeGeral > 1) {
 			if (Input.GetButtonDown ("action2:fly") || Mathf.Abs (Input.GetAxis ("action2:fly")) > 0.1f) {

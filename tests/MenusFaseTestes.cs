@@ -16,7 +16,7 @@ public class MenusFaseTestes
 		Assert.Equal("Main Camera", G("Menu").transform.parent.name);
 		Assert.Equal(0, Time.timeScale);
 		float x = Pos("Inimigo").x;
-		j.Rodar("click BtVoltar\nwait 4");
+		Assert.DoesNotContain("Exception", j.Rodar("click BtVoltar\nwait 4"));
 		Assert.Null(G("Menu"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Pos("Inimigo").x < x);
@@ -29,7 +29,7 @@ public class MenusFaseTestes
 			j.Rodar("press action2:fly\nwait 0.3");
 			Assert.Equal(Pos(bt), Pos("Seletor"));
 		}
-		j.Rodar("press action1:Shoot\nwait 2");
+		Assert.DoesNotContain("Exception", j.Rodar("press action1:Shoot\nwait 2"));
 		Assert.Null(G("Menu"));
 		Assert.Equal(1, Time.timeScale);
 	}
